@@ -401,7 +401,7 @@ namespace Robots06
     {
       debugMsg ("takeTurn called movedir " + moveDir.ToString());
       
-      int curStateRet, curMoveRet;
+      int curStateRet = 1, curMoveRet;
       System.Drawing.Graphics dc = this.CreateGraphics();
 
       curMoveRet = movePlayer (moveDir);                                       // Move the player first!
@@ -412,18 +412,12 @@ namespace Robots06
         moveRobots (false);
         curStateRet = processCurGameState();
 
-        if (curStateRet == 0) 
+        // A player killed by the first step is not chased any further.
+        if (curStateRet != 0)
         {
-          debugMsg ("takeTurn: curStateRet is 0, player has died");
-          // Game over!
-          gameRunning = false;
-          drawGameState (curGameState, dc);
-          drawPlayerDeath (dc);
+          moveRobots (true);
+          curStateRet = processCurGameState();
         }
-        // This runs even when the first check found the player dead. The board may then change
-        // again, and the score may rise, after gameRunning has already been cleared.
-        moveRobots (true);
-        curStateRet = processCurGameState();
 
         if (curStateRet == 0) 
         {
@@ -451,7 +445,9 @@ namespace Robots06
       }
       else if (curMoveRet == 2)           // Player waited for one turn, robots can't move.
       {}
-      updateStatusbar();
+      // A death or a won level keeps the message that was drawn for it.
+      if (curStateRet == 1)
+        updateStatusbar();
       dc.Dispose();
     }
     
