@@ -342,9 +342,12 @@ namespace Robots06
     /// </summary>
     private void debugMsg (string outMsg)
     {
-      // Newest message goes first, so the latest event is always at the top without scrolling. The
-      // whole text is rebuilt on every call, so cost grows with the size of the log.
-      myDebugWindow.debugTextBox.Text = outMsg + System.Environment.NewLine + myDebugWindow.debugTextBox.Text;
+      // Newest message goes first, so the latest event is always at the top without scrolling. It is
+      // inserted before the old text, which is left as it is, so a message costs the same however
+      // long the log grows. The box is invalidated so that every line below is drawn again too.
+      myDebugWindow.debugTextBox.Select (0, 0);
+      myDebugWindow.debugTextBox.SelectedText = outMsg + System.Environment.NewLine;
+      myDebugWindow.debugTextBox.Invalidate ();
     }
 
     /// <summary>
