@@ -343,8 +343,8 @@ namespace Robots06
     private void debugMsg (string outMsg)
     {
       // Newest message goes first, so the latest event is always at the top without scrolling. It is
-      // inserted before the old text, which is left as it is, so a message costs the same however
-      // long the log grows. The box is invalidated so that every line below is drawn again too.
+      // inserted before the old text, which stays as it is, so the log is not rebuilt on each call.
+      // The box is invalidated so that the lines below are drawn again too.
       myDebugWindow.debugTextBox.Select (0, 0);
       myDebugWindow.debugTextBox.SelectedText = outMsg + System.Environment.NewLine;
       myDebugWindow.debugTextBox.Invalidate ();
