@@ -326,6 +326,7 @@ namespace Robots06
       int curYOrigin = 20 + 16 * curGameState[0].Y;
       dc.DrawLine (redPen, curXOrigin - 6, curYOrigin - 6, curXOrigin + 6, curYOrigin + 6);
       dc.DrawLine (redPen, curXOrigin - 6, curYOrigin + 6, curXOrigin + 6, curYOrigin - 6);
+      redPen.Dispose();
       myStatusBar.Text = "You have died!";
     }
 
@@ -696,8 +697,7 @@ namespace Robots06
       {
         drawGameState (curGameState, dc);
       }
-      // This Graphics object comes from PaintEventArgs and belongs to the paint event.
-      dc.Dispose();
+      // This Graphics object comes from PaintEventArgs; the paint event owns it and disposes it.
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -224,6 +225,14 @@ namespace Robots06.Tests
       form.mouseUp (1, 1);
       form.Refresh ();
       Assert.Equal ("drawGameState called.", form.log[0]);
+      // The paint event's Graphics stays the caller's to use after the board is drawn with it.
+      using (Bitmap shot = new Bitmap (660, 660))
+      using (Graphics dc = Graphics.FromImage (shot))
+      {
+        form.paint (dc);
+        dc.FillRectangle (Brushes.White, 0, 0, 1, 1);
+        Assert.Equal (Color.Green.ToArgb (), shot.GetPixel (340, 340).ToArgb ());
+      }
     }
 
     [Fact]

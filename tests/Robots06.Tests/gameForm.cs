@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -38,6 +39,14 @@ namespace Robots06.Tests
     public void mouseUp (int x, int y)
     {
       OnMouseUp (new MouseEventArgs (MouseButtons.Left, 1, x, y, 0));
+    }
+
+    /// <summary>
+    /// Paints the window with dc, which the caller owns, as a repaint does.
+    /// </summary>
+    public void paint (Graphics dc)
+    {
+      OnPaint (new PaintEventArgs (dc, ClientRectangle));
     }
 
     /// <summary>
