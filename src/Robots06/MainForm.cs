@@ -31,7 +31,7 @@ namespace Robots06
     private System.Windows.Forms.MenuItem Edit_menu;
     private System.Windows.Forms.MenuItem Help_menu;
     private System.Windows.Forms.MenuItem Help_about;
-    private System.Windows.Forms.MenuItem Edit_prefs;
+    private System.Windows.Forms.MenuItem Edit_controls;
     private System.Windows.Forms.MenuItem Debug_menu;
     private System.Windows.Forms.MenuItem Debug_lvl1;
     private System.Windows.Forms.MenuItem Debug_lvl2;
@@ -40,7 +40,7 @@ namespace Robots06
     private System.Windows.Forms.MenuItem Debug_lvl5;
     private System.Windows.Forms.MenuItem Debug_lvl6;
     private System.Windows.Forms.StatusBar myStatusBar;
-    private System.Windows.Forms.MenuItem menuItem1;
+    private System.Windows.Forms.MenuItem Edit_prefs;
 
     /// <summary>
     /// Required designer variable.
@@ -78,8 +78,8 @@ namespace Robots06
       this.File_newgame = new System.Windows.Forms.MenuItem();
       this.File_quit = new System.Windows.Forms.MenuItem();
       this.Edit_menu = new System.Windows.Forms.MenuItem();
+      this.Edit_controls = new System.Windows.Forms.MenuItem();
       this.Edit_prefs = new System.Windows.Forms.MenuItem();
-      this.menuItem1 = new System.Windows.Forms.MenuItem();
       this.Help_menu = new System.Windows.Forms.MenuItem();
       this.Help_about = new System.Windows.Forms.MenuItem();
       this.Debug_menu = new System.Windows.Forms.MenuItem();
@@ -124,21 +124,21 @@ namespace Robots06
       // 
       this.Edit_menu.Index = 1;
       this.Edit_menu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-                                                                              this.Edit_prefs,
-                                                                              this.menuItem1});
+                                                                              this.Edit_controls,
+                                                                              this.Edit_prefs});
       this.Edit_menu.Text = "Edit";
+      // 
+      // Edit_controls
+      // 
+      this.Edit_controls.Index = 0;
+      this.Edit_controls.Text = "Controls";
+      this.Edit_controls.Click += new System.EventHandler(this.Edit_controls_Click);
       // 
       // Edit_prefs
       // 
-      this.Edit_prefs.Index = 0;
-      this.Edit_prefs.Text = "Controls";
+      this.Edit_prefs.Index = 1;
+      this.Edit_prefs.Text = "Preferences";
       this.Edit_prefs.Click += new System.EventHandler(this.Edit_prefs_Click);
-      // 
-      // menuItem1
-      // 
-      this.menuItem1.Index = 1;
-      this.menuItem1.Text = "Preferences";
-      this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
       // 
       // Help_menu
       // 
@@ -850,7 +850,7 @@ namespace Robots06
     /// <summary>
     /// Occurs when the user clicks Edit -> Controls. Tells the user the basic controls.
     /// </summary>
-    private void Edit_prefs_Click (object sender, System.EventArgs e)
+    private void Edit_controls_Click (object sender, System.EventArgs e)
     {
       debugMsg ("edit.controls clicked");
       MessageBox.Show ("Robots06 Controls" + System.Environment.NewLine + System.Environment.NewLine + "Move Left - A"
@@ -865,7 +865,7 @@ namespace Robots06
     /// <summary>
     /// Occurs when the user clicks Edit -> Preferences. Tells the user the basic preferences; Which is really nothing right now.
     /// </summary>
-    private void menuItem1_Click(object sender, System.EventArgs e)
+    private void Edit_prefs_Click(object sender, System.EventArgs e)
     {
       debugMsg ("edit.preferences clicked");
       MessageBox.Show ("Robots06 Preferences" + System.Environment.NewLine, "Preferences", MessageBoxButtons.OK, MessageBoxIcon.Information);
