@@ -228,8 +228,8 @@ namespace Robots06
       this.Text = "Robots06";
       this.Load += new System.EventHandler(this.MainForm_Load);
       this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MouseUp_Handle);
-      this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.KeyPress_Handle);
-      this.Paint += new System.Windows.Forms.PaintEventHandler(this.onPaintPaint);
+      this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.KeyUp_Handle);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.MainForm_Paint);
       this.ResumeLayout(false);
 
     }
@@ -689,15 +689,14 @@ namespace Robots06
     /// <summary>
     /// Occurs when the window is redrawn. Should go on and re-render the screen.
     /// </summary>
-    private void onPaintPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+    private void MainForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
-      System.Drawing.Graphics dc = e.Graphics;
       // Until a game has started, curGameState is null, so drawing is skipped.
       if (gameRunning == true) 
       {
-        drawGameState (curGameState, dc);
+        drawGameState (curGameState, e.Graphics);
       }
-      // This Graphics object comes from PaintEventArgs; the paint event owns it and disposes it.
+      // The paint event owns e.Graphics and disposes it.
     }
 
     /// <summary>
@@ -790,7 +789,7 @@ namespace Robots06
     /// <summary>
     /// Handles any keystrokes while the main window has focus.
     /// </summary>
-    private void KeyPress_Handle (object sender, System.Windows.Forms.KeyEventArgs e)
+    private void KeyUp_Handle (object sender, System.Windows.Forms.KeyEventArgs e)
     {
       // Only enable keystrokes for the actual game when it's active. this prevents glitching.
       if (gameRunning == true) 
