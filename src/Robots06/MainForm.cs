@@ -321,12 +321,12 @@ namespace Robots06
     /// </summary>
     private void drawPlayerDeath (System.Drawing.Graphics dc)
     {
-      System.Drawing.Pen redPen = new Pen (Color.White, 2);
+      System.Drawing.Pen whitePen = new Pen (Color.White, 2);
       int curXOrigin = 20 + 16 * curGameState[0].X;
       int curYOrigin = 20 + 16 * curGameState[0].Y;
-      dc.DrawLine (redPen, curXOrigin - 6, curYOrigin - 6, curXOrigin + 6, curYOrigin + 6);
-      dc.DrawLine (redPen, curXOrigin - 6, curYOrigin + 6, curXOrigin + 6, curYOrigin - 6);
-      redPen.Dispose();
+      dc.DrawLine (whitePen, curXOrigin - 6, curYOrigin - 6, curXOrigin + 6, curYOrigin + 6);
+      dc.DrawLine (whitePen, curXOrigin - 6, curYOrigin + 6, curXOrigin + 6, curYOrigin - 6);
+      whitePen.Dispose();
       myStatusBar.Text = "You have died!";
     }
 
